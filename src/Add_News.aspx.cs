@@ -67,17 +67,25 @@ public partial class Add_News : System.Web.UI.Page
         }
     }
     /// <summary>
-    /// No try block here: an id with no matching row makes Single throw an unhandled exception.
+    /// An id with no matching row makes Single throw, and the catch shows "Record Not Delete!!".
     /// </summary>
     protected void LBDelete_Click(object sender, EventArgs e)
     {
-        LinkButton lnkbtn = sender as LinkButton;
-        lblid.Text = lnkbtn.CommandArgument;
-        tbl_New r = dc.tbl_News.Single(t => t.AutoId == Convert.ToInt32(lblid.Text));
-        dc.tbl_News.DeleteOnSubmit(r);
-        dc.SubmitChanges();
-        ShowNews();
-        lblstatus.Visible = true;
-        lblstatus.Text = "Record Delete Successfully..";
+        try
+        {
+            LinkButton lnkbtn = sender as LinkButton;
+            lblid.Text = lnkbtn.CommandArgument;
+            tbl_New r = dc.tbl_News.Single(t => t.AutoId == Convert.ToInt32(lblid.Text));
+            dc.tbl_News.DeleteOnSubmit(r);
+            dc.SubmitChanges();
+            ShowNews();
+            lblstatus.Visible = true;
+            lblstatus.Text = "Record Delete Successfully..";
+        }
+        catch
+        {
+            lblstatus.Visible = true;
+            lblstatus.Text = "Record Not Delete!!";
+        }
     }
 }

@@ -34,11 +34,10 @@ public partial class Gallary_Images : System.Web.UI.Page
         // A file with the same name overwrites the earlier gallery image while a new row is still
         // inserted, so two rows can point to one file.
         string filename = System.IO.Path.GetFileName(FileUpload1.PostedFile.FileName);
-        // The file is saved outside the try, so a failed save throws out of the handler instead of
-        // showing "Not", and a failed insert leaves the file on disk.
-        this.FileUpload1.SaveAs(Server.MapPath("Images/Gallary_Img/" + filename));
         try
         {
+            // A failed save shows "Not", and a failed insert leaves the saved file on disk.
+            this.FileUpload1.SaveAs(Server.MapPath("Images/Gallary_Img/" + filename));
             Gallary_Image gm = new Gallary_Image();
             gm.Path = "Images/Gallary_Img/" + filename;
             dc.Gallary_Images.InsertOnSubmit(gm);
