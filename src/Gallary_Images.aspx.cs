@@ -31,9 +31,12 @@ public partial class Gallary_Images : System.Web.UI.Page
             lblstatus.Text = "Not";
             return;
         }
-        // A file with the same name overwrites the earlier gallery image while a new row is still
-        // inserted, so two rows can point to one file.
+        // A name already in use gets a unique prefix, so the earlier gallery image is kept.
         string filename = System.IO.Path.GetFileName(FileUpload1.PostedFile.FileName);
+        if (System.IO.File.Exists(Server.MapPath("Images/Gallary_Img/" + filename)))
+        {
+            filename = Guid.NewGuid().ToString("N") + "_" + filename;
+        }
         try
         {
             // A failed save shows "Not", and a failed insert leaves the saved file on disk.

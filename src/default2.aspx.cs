@@ -84,8 +84,13 @@ public partial class Default2 : System.Web.UI.Page
                 return;
             }
             // GetFileName strips any client path, so "C:\pics\a.jpg" is saved as
-            // Images/Student/a.jpg, and an upload with the same name replaces the earlier file.
+            // Images/Student/a.jpg; a name already in use gets a unique prefix instead of replacing
+            // the earlier student's photo.
             string filename = System.IO.Path.GetFileName(FileUpload1.PostedFile.FileName);
+            if (System.IO.File.Exists(Server.MapPath("Images/Student/" + filename)))
+            {
+                filename = Guid.NewGuid().ToString("N") + "_" + filename;
+            }
             this.FileUpload1.SaveAs(Server.MapPath("Images/Student/" + filename));
             Student_Detail s = new Student_Detail();
             s.Name = txtname.Text;

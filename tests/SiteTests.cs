@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -68,6 +69,9 @@ class SiteTests
         }
     }
 
+    // Whether the site still serves these bytes at path.
+    static bool Kept(string path, byte[] bytes) { return http.GetByteArrayAsync(path).Result.SequenceEqual(bytes); }
+
     static void Check(string name, bool ok)
     {
         if (ok) passed++; else failed++;
@@ -101,11 +105,15 @@ class SiteTests
         Check("news: deleting it again shows the message", page.StartsWith("200 ") && page.Contains(">Record Not Delete!!<"));
 
         string image = "gallery" + run + ".png";
+        byte[] first = Png();
         Get("Gallary_Images.aspx");
-        Post("", new[] { "btnupload", "Upload" }, image, Png());
+        Post("", new[] { "btnupload", "Upload" }, image, first);
         bool saved = page.Contains(">Record Save Succesfully<") && http.GetAsync("Images/Gallary_Img/" + image).Result.IsSuccessStatusCode;
         Get("Default.aspx");
         Check("gallery: a PNG is saved and shown on Default", saved && page.Contains("src=\"Images/Gallary_Img/" + image + "\""));
+        Get("Gallary_Images.aspx");
+        Post("", new[] { "btnupload", "Upload" }, image, Png());
+        Check("gallery: another image under the same name keeps the first", page.Contains(">Record Save Succesfully<") && Kept("Images/Gallary_Img/" + image, first));
         Get("Gallary_Images.aspx");
         Post("", new[] { "btnupload", "Upload" }, "text" + run + ".png", Encoding.ASCII.GetBytes("not an image"));
         Check("gallery: a text file named .png answers Not", page.Contains(">Not<"));
@@ -114,7 +122,8 @@ class SiteTests
         string[] student = { "txtname", name, "txtqualification", "B.Sc", "txtcompanyname", "Acme", "txtpost", "Tester",
             "DDLyear", "2025", "DDLCourse", "MCA", "btnsubmit", "Save" };
         Get("default2.aspx");
-        Post("", student, photo, Png());
+        first = Png();
+        Post("", student, photo, first);
         string row = name + "</td><td>B.Sc</td><td>Acme</td><td>Tester</td><td>2025</td><td>MCA</td><td><img src=\"Images/Student/" + photo + "\"";
         saved = page.Contains(">Record Save Succesfully<") && page.Contains(row);
         Get("Student_Details.aspx");
@@ -123,6 +132,10 @@ class SiteTests
         Delete(name);
         Check("students: added with a photo, listed on default2 and Student_Details, deleted",
             saved && page.Contains(">Record Deleted Successfully<") && !page.Contains(name));
+        Post("", student, photo, Png());
+        saved = page.Contains(">Record Save Succesfully<");
+        Delete(name);
+        Check("students: another photo under the same name keeps the first", saved && Kept("Images/Student/" + photo, first));
         Post("", student, "text" + run + ".png", Encoding.ASCII.GetBytes("not an image"));
         Check("students: a photo that is no image answers Not", page.Contains(">Not<") && !page.Contains(name + "<"));
         Post("", new[] { "txtname", name, "btncancel", "Cancel" });
