@@ -37,12 +37,12 @@ public partial class Add_News : System.Web.UI.Page
     public void ShowNews()
     {
         // Lists the newest news first by AutoId.
-        var qruery = dc.tbl_News.OrderByDescending(t => t.AutoId).Select(t => new
+        var query = dc.tbl_News.OrderByDescending(t => t.AutoId).Select(t => new
         {
             t.AutoId,
             t.News,
         });
-        GVNews.DataSource = qruery;
+        GVNews.DataSource = query;
         GVNews.DataBind();
     }
    
